@@ -18,13 +18,13 @@ namespace AwesomeBatch
             // The settings file is looked up in the current working directory, which for a batch
             // script is the folder it was started from, not the folder holding this executable. If
             // the file is absent the program does nothing.
-            if (System.IO.File.Exists(Directory + @"\" + "AwesomeBatchConfig.txt"))
+            if (System.IO.File.Exists(System.IO.Path.Combine(Directory, "AwesomeBatchConfig.txt")))
             {
 
                 //READ CONF
                 //CODE
 
-                string[] conf = System.IO.File.ReadAllLines(Directory + @"\" + "AwesomeBatchConfig.txt");
+                string[] conf = System.IO.File.ReadAllLines(System.IO.Path.Combine(Directory, "AwesomeBatchConfig.txt"));
 
                 // Lines are read by position: instruction, value, then four modifiers. A file with
                 // fewer than six lines throws IndexOutOfRangeException here, even for instructions
