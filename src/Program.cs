@@ -37,13 +37,6 @@ namespace AwesomeBatch
                 string Modifier4 = conf[5];
 
 
-                // Both numbers are parsed for every instruction, so lines five and six must hold
-                // valid integers even when only colours or a static title are set; otherwise
-                // int.Parse throws FormatException.
-                int Modifier3Int = int.Parse(Modifier3);
-                int Modifier4Int = int.Parse(Modifier4);
-
-
                 //END
 
                 //COLORCHANGE
@@ -219,6 +212,10 @@ namespace AwesomeBatch
                     //Animate
                     if (Value == "animate")
                     {
+                        // Only animation uses lines five and six, so only here must they be
+                        // whole numbers; otherwise int.Parse throws FormatException.
+                        int Modifier3Int = int.Parse(Modifier3);
+                        int Modifier4Int = int.Parse(Modifier4);
                         int counter = 0;
 
                         string toWrite = Modifier1;

@@ -58,12 +58,15 @@ namespace AwesomeBatch.Tests
 
             Assert.Contains("\x1b[44m", output);
             Assert.Contains("\x1b[93m", output);
+            // Lines five and six are only used to animate a title.
+            Assert.Contains("\x1b[44m", Run("color", "set", "1", "E", "", "").Output);
         }
 
         [Fact]
         public void TitleSetWritesTheTitle()
         {
             Assert.Contains("\x1b]0;Hello there\x07", Run("title", "set", "Hello there", "", "0", "0").Output);
+            Assert.Contains("\x1b]0;Hello there\x07", Run("title", "set", "Hello there", "", "", "").Output);
         }
 
         [Fact]
