@@ -29,7 +29,7 @@ namespace AwesomeBatch
                 // Lines are read by position: instruction, value, then four modifiers. A file with
                 // fewer than six lines throws IndexOutOfRangeException here, even for instructions
                 // that do not use every line.
-                string Intsruction = conf[0];
+                string Instruction = conf[0];
                 string Value = conf[1];
                 string Modifier1 = conf[2];
                 string Modifier2 = conf[3];
@@ -42,7 +42,7 @@ namespace AwesomeBatch
                 //COLORCHANGE
                 //CODE
 
-                if (Intsruction == "color" && Value == "set")
+                if (Instruction == "color" && Value == "set")
                 {
 
 
@@ -196,7 +196,7 @@ namespace AwesomeBatch
                 //TITLECHANGE
                 //CODE
 
-                if (Intsruction == "title")
+                if (Instruction == "title")
                 {
 
 
